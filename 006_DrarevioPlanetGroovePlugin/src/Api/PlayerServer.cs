@@ -6,12 +6,10 @@ namespace Drarevio.PlanetGroove.Plugin.Api
     using Drarevio.Domain.Mapper;
     using Drarevio.PlanetGroove.Common.Constant;
     using Drarevio.PlanetGroove.Common.Data;
-    using Drarevio.PlanetGroove.Plugin.Api.Data;
     using Drarevio.PlanetGroove.Plugin.Common;
     using Drarevio.PlanetGroove.Plugin.Data;
     using Drarevio.PlanetGroove.Plugin.Domain;
     using Drarevio.PlanetGroove.Plugin.Event;
-    using Drarevio.PlanetGroove.Plugin.Param;
     using UnityEngine;
     using U = UnityEngine;
 

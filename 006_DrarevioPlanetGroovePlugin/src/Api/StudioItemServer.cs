@@ -6,7 +6,6 @@ using UnityEngine;
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using Drarevio.PlanetGroove.Common.Api;
 using Drarevio.PlanetGroove.Plugin.Common;
 using Drarevio.PlanetGroove.Common.Data;
 

@@ -10,6 +10,11 @@ namespace Drarevio.PlanetGroove.Plugin.Domain
 	/// </summary>
 	public class AvatarDomain : ServerDomain
 	{
+		/// <summary>
+		/// The header the server wraps this domain in.
+		/// </summary>
+		public const string HEADER_WRAPPER = "{\"AvatarWrapper\":";
+
 		public string player {
 			get;
 			set;

@@ -8,6 +8,11 @@ namespace Drarevio.PlanetGroove.Plugin.Domain
 	/// </summary>
 	public class CountryDomain : ServerDomain
 	{
+		/// <summary>
+		/// The header the server wraps this domain in.
+		/// </summary>
+		public const string HEADER_WRAPPER = "{\"CountryWrapper\":";
+
 		public string code {
 			get;
 			set;

@@ -11,6 +11,11 @@ namespace Drarevio.PlanetGroove.Plugin.Domain
 		: ServerDomain
 	{
 		/// <summary>
+		/// The header the server wraps this domain in.
+		/// </summary>
+		public const string HEADER_WRAPPER = "{\"GlobalSettingWrapper\":";
+
+		/// <summary>
 		/// The current date and time of the server.
 		/// </summary>
 		public DateTime serverDateTime

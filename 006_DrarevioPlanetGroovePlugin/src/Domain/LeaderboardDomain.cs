@@ -12,6 +12,11 @@ namespace Drarevio.PlanetGroove.Plugin.Domain
 		: ServerDomain
 	{
 		/// <summary>
+		/// The header the server wraps this domain in.
+		/// </summary>
+		public const string HEADER_WRAPPER = "{\"LeaderboardWrapper\":";
+
+		/// <summary>
 		/// The type of the leaderboard.
 		/// </summary>
 		/// <seealso cref="Drarevio.PlanetGroove.Common.Constant.LeaderboardType"/>

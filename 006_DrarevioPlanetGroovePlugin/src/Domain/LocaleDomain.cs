@@ -8,6 +8,11 @@ namespace Drarevio.PlanetGroove.Plugin.Domain
 	/// </summary>
 	public class LocaleDomain : ServerDomain
 	{
+		/// <summary>
+		/// The header the server wraps this domain in.
+		/// </summary>
+		public const string HEADER_WRAPPER = "{\"LocaleWrapper\":";
+
 		public string code {
 			get;
 			set;

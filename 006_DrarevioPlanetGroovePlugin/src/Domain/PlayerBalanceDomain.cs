@@ -11,6 +11,11 @@ namespace Drarevio.PlanetGroove.Plugin.Domain
 		: ServerDomain
 	{
 		/// <summary>
+		/// The header the server wraps this domain in.
+		/// </summary>
+		public const string HEADER_WRAPPER = "{\"PlayerBalanceWrapper\":";
+
+		/// <summary>
 		/// The player's standard cash balance.
 		/// </summary>
 		public Int64 standardCash

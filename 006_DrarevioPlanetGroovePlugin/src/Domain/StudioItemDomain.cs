@@ -12,6 +12,11 @@ namespace Drarevio.PlanetGroove.Plugin.Domain
 		: ServerDomain
 	{
 		/// <summary>
+		/// The header the server wraps this domain in.
+		/// </summary>
+		public const string HEADER_WRAPPER = "{\"StudioItemWrapper\":";
+
+		/// <summary>
 		/// Placement unique ID.
 		/// </summary>
 		public String placement

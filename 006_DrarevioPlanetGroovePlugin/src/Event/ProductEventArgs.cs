@@ -27,12 +27,12 @@ public class ProductEventArgs : EventArgs
   }
 
   /// <summary>
-  /// A body part list is always marked APPAREL, so listeners filtering on type still receive it.
+  /// A body part list is always marked APPEARANCE, so listeners filtering on type still receive it.
   /// </summary>
   public ProductEventArgs(BodyPart bodyPart, IList<ProductDomain> productList) :
     this(Actions.LIST_BODY_PART)
   {
-    this.type = ProductType.APPAREL;
+    this.type = ProductType.APPEARANCE;
     this.bodyPart = bodyPart;
     this.productList = productList;
   }
