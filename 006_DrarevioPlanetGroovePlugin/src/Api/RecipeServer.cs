@@ -98,7 +98,7 @@ namespace Drarevio.PlanetGroove.Plugin.Api
             string[] paramNames = new string[] { "session", "recipe" };
 
             this.LogMessage(LogType.Log, methodName, this.GetLogMessage(paramNames),
-                session);
+                session, recipe);
 
             // Prepare the request
             WWWForm www = new WWWForm();
