@@ -92,9 +92,9 @@ public class IAPAppleStoreBridgeCallback : MonoBehaviour
     public void OnInitializationFailed(string error)
     {
         var e = new IapInitializationEventArgs(success: false, error: error);
-        if (onInitializationComplete != null)
+        if (onInitializationFail != null)
         {
-            onInitializationComplete(this, e);
+            onInitializationFail(this, e);
         }
     }
 
