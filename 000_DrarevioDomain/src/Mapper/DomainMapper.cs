@@ -159,9 +159,10 @@ namespace Drarevio.Domain.Mapper
 				else if(type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>) && node.IsArray)
 				{
 					IList list = (IList)Activator.CreateInstance(type);
+					Type itemType = type.GetGenericArguments()[0];
 					for(int index = 0; index < node.Count; index++)
 					{
-						list.Add(ToValue(node[index], type.GetGenericArguments()[0], nestedHeaders));
+						list.Add(ToValue(node[index], itemType, nestedHeaders));
 					}
 					return list;
 				}
@@ -176,9 +177,9 @@ namespace Drarevio.Domain.Mapper
 			}
 			catch(Exception e)
 			{
-				throw new DomainException(string.Format("Data <{0}> does not fit <{1}>", node.ToJson(), type.Name), e);
+				throw Mismatch(node, type, e);
 			}
-			throw new DomainException(string.Format("Data <{0}> does not fit <{1}>", node.ToJson(), type.Name));
+			throw Mismatch(node, type, null);
 		}
 
 		/// <summary>
@@ -204,7 +205,7 @@ namespace Drarevio.Domain.Mapper
 		{
 			if(!node.IsString)
 			{
-				throw new DomainException(string.Format("Data <{0}> does not fit <{1}>", node.ToJson(), type.Name));
+				throw Mismatch(node, type, null);
 			}
 			return (string)node;
 		}
@@ -226,9 +227,14 @@ namespace Drarevio.Domain.Mapper
 			}
 			else
 			{
-				throw new DomainException(string.Format("Data <{0}> does not fit <{1}>", node.ToJson(), type.Name));
+				throw Mismatch(node, type, null);
 			}
 			return Convert.ChangeType(number, type, CultureInfo.InvariantCulture);
+		}
+
+		private static DomainException Mismatch(JsonData node, Type type, Exception cause)
+		{
+			return new DomainException(string.Format("Data <{0}> does not fit <{1}>", node.ToJson(), type.Name), cause);
 		}
 
 		private static object ToEnum(string text, Type type)
