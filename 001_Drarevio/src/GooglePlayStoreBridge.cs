@@ -262,7 +262,7 @@ public class GooglePlayStoreBridge : MonoBehaviour
         /// <summary>
         /// 価格金額をマイクロ値で定義されたもの
         /// </summary>
-        public ulong price_amount_micros;
+        public long price_amount_micros;
 
         /// <summary>
         /// 商品価格通貨コード

@@ -46,6 +46,16 @@ public class IAPAppleStoreBridgeCallback : MonoBehaviour
         add { onTransactionFail += value; }
         remove { onTransactionFail -= value; }
     }
+    public static event EventHandler<IapRestoreEventArgs> OnRestoreComplete
+    {
+        add { onRestoreComplete += value; }
+        remove { onRestoreComplete -= value; }
+    }
+    public static event EventHandler<IapRestoreEventArgs> OnRestoreFail
+    {
+        add { onRestoreFail += value; }
+        remove { onRestoreFail -= value; }
+    }
 
     /// <summary>
     /// Raised only from inside this class. Outside code can only subscribe or unsubscribe through
@@ -57,6 +67,8 @@ public class IAPAppleStoreBridgeCallback : MonoBehaviour
     private static event EventHandler<IapProductListEventArgs> onProductListFail;
     private static event EventHandler<IapTransactionEventArgs> onTransactionComplete;
     private static event EventHandler<IapTransactionEventArgs> onTransactionFail;
+    private static event EventHandler<IapRestoreEventArgs> onRestoreComplete;
+    private static event EventHandler<IapRestoreEventArgs> onRestoreFail;
     #endregion
 
     // Use this for initialization
@@ -188,10 +200,18 @@ public class IAPAppleStoreBridgeCallback : MonoBehaviour
 
     public void OnRestoreCompleted(string jsonData)
     {
+        if (onRestoreComplete != null)
+        {
+            onRestoreComplete(this, new IapRestoreEventArgs());
+        }
     }
 
     public void OnRestoreFailed(string jsonData)
     {
+        if (onRestoreFail != null)
+        {
+            onRestoreFail(this, new IapRestoreEventArgs());
+        }
     }
     #endregion
 }

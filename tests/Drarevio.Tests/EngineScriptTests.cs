@@ -68,12 +68,16 @@ namespace Drarevio.Tests
             EventHandler<IapProductListEventArgs> listFailed = (sender, e) => raised.Add("list fail " + e.Error);
             EventHandler<IapTransactionEventArgs> bought = (sender, e) => raised.Add(e.State + " " + e.Transaction.productIdentifier);
             EventHandler<IapTransactionEventArgs> failed = (sender, e) => raised.Add(e.State + " " + e.Error);
+            EventHandler<IapRestoreEventArgs> restored = (sender, e) => raised.Add("restore");
+            EventHandler<IapRestoreEventArgs> restoreFailed = (sender, e) => raised.Add("restore fail");
             IAPAppleStoreBridgeCallback.OnInitializationComplete += initialized;
             IAPAppleStoreBridgeCallback.OnInitializationFail += initializationFailed;
             IAPAppleStoreBridgeCallback.OnProductListComplete += listed;
             IAPAppleStoreBridgeCallback.OnProductListFail += listFailed;
             IAPAppleStoreBridgeCallback.OnTransactionComplete += bought;
             IAPAppleStoreBridgeCallback.OnTransactionFail += failed;
+            IAPAppleStoreBridgeCallback.OnRestoreComplete += restored;
+            IAPAppleStoreBridgeCallback.OnRestoreFail += restoreFailed;
 
             bridge.OnInitializationCompleted("");
             bridge.OnInitializationCompleted("no store");
@@ -83,6 +87,8 @@ namespace Drarevio.Tests
             bridge.OnProductListCompleted("");
             bridge.OnTransactionCompleted("{\"transactionIdentifier\":\"t1\",\"productIdentifier\":\"gems.a\"}");
             bridge.OnTransactionFailed("{}");
+            bridge.OnRestoreCompleted("{}");
+            bridge.OnRestoreFailed("{}");
 
             IAPAppleStoreBridgeCallback.OnInitializationComplete -= initialized;
             IAPAppleStoreBridgeCallback.OnInitializationFail -= initializationFailed;
@@ -90,8 +96,11 @@ namespace Drarevio.Tests
             IAPAppleStoreBridgeCallback.OnProductListFail -= listFailed;
             IAPAppleStoreBridgeCallback.OnTransactionComplete -= bought;
             IAPAppleStoreBridgeCallback.OnTransactionFail -= failed;
+            IAPAppleStoreBridgeCallback.OnRestoreComplete -= restored;
+            IAPAppleStoreBridgeCallback.OnRestoreFail -= restoreFailed;
             Assert.Equal(new[] { "init True ", "init fail False no store", "list gems.a,gems.b", "list coins,gems.a,gems.b",
-                "list fail Product list is empty", "SKPaymentTransactionStatePurchased gems.a", "SKPaymentTransactionStateFailed Transaction failed" }, raised);
+                "list fail Product list is empty", "SKPaymentTransactionStatePurchased gems.a", "SKPaymentTransactionStateFailed Transaction failed",
+                "restore", "restore fail" }, raised);
             Assert.Equal("1.99", IAPAppleStoreBridgeCallback.ProductInfoList[2].price);
         }
 
@@ -104,10 +113,10 @@ namespace Drarevio.Tests
                 GooglePlayStoreBridge.ActivityLauncher, GooglePlayStoreBridge.RsaKey), log);
             Assert.False(GooglePlayStoreBridge.Initialized);
 
-            bridge.OnSkuDetailReceived("{\"productId\":\"gems\",\"title\":\"Gems\",\"price_amount_micros\":1990000}");
+            bridge.OnSkuDetailReceived("{\"productId\":\"gems\",\"title\":\"Gems\",\"price_amount_micros\":3000000000}");
             bridge.OnSkuDetailComplete("1");
             Assert.True(GooglePlayStoreBridge.Initialized);
-            Assert.Equal(1990000UL, bridge.ProductList["gems"].price_amount_micros);
+            Assert.Equal(3000000000L, bridge.ProductList["gems"].price_amount_micros);
 
             var receipts = new List<string>();
             bridge.OnProductPurchase += (sender, e) => receipts.Add("bought " + e.ReceiptString);

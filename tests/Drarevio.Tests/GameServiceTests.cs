@@ -256,6 +256,10 @@ namespace Drarevio.Tests
                 items.SaveActiveMess("s1", new List<StudioItemData> { item }, null));
             Assert.Equal(new DateTime(2026, 12, 14, 2, 0, 0, DateTimeKind.Utc), mess.messChange.lastMessAt);
             Assert.False(Last.Fields.ContainsKey("payoutData"));
+
+            Call<StudioItemEventArgs>(items, "/PlanetGroove/Player/Studio/Item/saveactivemess",
+                "{\"StudioMessChangeWrapper\":{}}", items.SaveActiveMess("s1", null, payout));
+            Assert.Equal(new[] { "session", "payoutData" }, Last.Fields.Keys);
         }
 
         [Fact]

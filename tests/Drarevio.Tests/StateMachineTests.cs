@@ -121,12 +121,13 @@ namespace Drarevio.Tests
             DanceState dance = new GameObject("Dance").AddComponent<DanceState>();
             DanceTransition start = new GameObject("Start").AddComponent<DanceTransition>();
             CountingTask task = idle.gameObject.AddComponent<CountingTask>();
+            CountingTask other = idle.gameObject.AddComponent<CountingTask>();
             start.transform.parent = idle.transform;
             start.TransitionEventID = "Start";
             start.NextStateID = "Dance";
             idle.StateID = "Idle";
             idle.TransitionList = new List<DanceTransition> { start };
-            idle.ExternalTaskList = new List<IStateUpdate> { task };
+            idle.ExternalTaskList = new List<IStateUpdate> { task, other };
             dance.StateID = "Dance";
             dance.TransitionList = new List<DanceTransition>();
             machine.StateList = new List<DanceState> { idle, dance };
@@ -138,6 +139,7 @@ namespace Drarevio.Tests
             Assert.Equal("Idle", machine.CurentStateID);
             Assert.True(idle.IsActive);
             Assert.True(task.Count > 0);
+            Assert.Equal(task.Count, other.Count);
             Assert.False(machine.InputEvent("Stop"));
 
             Assert.True(machine.InputEvent("Start"));

@@ -294,6 +294,7 @@ namespace Drarevio.PlanetGroove.Plugin.Api
             string[] methodParamNameArray = { "session", "mess list", "payout details" };
             string messDataListJson = null;
             string payoutDataJson = null;
+            string messListText = (messList != null) ? ServerData.ToString(messList) : null;
             try
             {
                 if (messList != null)
@@ -304,11 +305,11 @@ namespace Drarevio.PlanetGroove.Plugin.Api
                 {
                     payoutDataJson = DomainMapper.ToJson(payoutDetails, "{\"StudioPayoutData\":");
                 }
-                LogMessage(LogType.Log, method, GetLogMessage(methodParamNameArray, null, 0), session, ServerData.ToString(messList), payoutDetails);
+                LogMessage(LogType.Log, method, GetLogMessage(methodParamNameArray, null, 0), session, messListText, payoutDetails);
             }
             catch (DomainException de)
             {
-                LogException(de, method, GetLogMessage(methodParamNameArray, "Conversion error with ", 0), session, ServerData.ToString(messList), payoutDetails);
+                LogException(de, method, GetLogMessage(methodParamNameArray, "Conversion error with ", 0), session, messListText, payoutDetails);
             }
             WWWForm form = new WWWForm();
             form.AddField("session", session);
@@ -324,7 +325,7 @@ namespace Drarevio.PlanetGroove.Plugin.Api
             WWW request = CreateRequest("saveactivemess", form);
             float startTime = Time.realtimeSinceStartup;
             yield return request;
-            LogMessage(LogType.Log, method, GetLogMessage(methodParamNameArray, "({0} seconds) ", 1), Time.realtimeSinceStartup - startTime, session, ServerData.ToString(messList), payoutDetails);
+            LogMessage(LogType.Log, method, GetLogMessage(methodParamNameArray, "({0} seconds) ", 1), Time.realtimeSinceStartup - startTime, session, messListText, payoutDetails);
 
             String responseData = null;
             String failMessage = GetLogMessage(methodParamNameArray, "Fail with ", 0);
@@ -339,12 +340,12 @@ namespace Drarevio.PlanetGroove.Plugin.Api
                 }
                 catch (DomainException de)
                 {
-                    LogException(de, method, failMessage, session, ServerData.ToString(messList), payoutDetails);
+                    LogException(de, method, failMessage, session, messListText, payoutDetails);
                 }
             }
             else
             {
-                LogMessage(LogType.Warning, method, failMessage, session, ServerData.ToString(messList), payoutDetails);
+                LogMessage(LogType.Warning, method, failMessage, session, messListText, payoutDetails);
             }
         }
     }

@@ -172,7 +172,10 @@ namespace Drarevio.Library.FSM.UnityBehaviour
         virtual public IEnumerator UpdateState()
         {
             // Plug-in external update
-            StartCoroutine(_delegateExternalTasks());
+            foreach (System.Func<IEnumerator> task in _delegateExternalTasks.GetInvocationList())
+            {
+                StartCoroutine(task());
+            }
 
             // Do job
             yield return null;
