@@ -13,7 +13,7 @@ namespace Drarevio.Tests
         [Description("Slide step")]
         Slide,
         Spin,
-        [Descriptor, Descriptor]
+        [Descriptor, Description("Wave hello"), Descriptor]
         Wave
     }
 
@@ -105,6 +105,12 @@ namespace Drarevio.Tests
             Assert.True(delegator.Execute("dance", 4));
             Assert.Equal(2, delegator.DelegateCount);
             Assert.Throws<Exception>(() => delegator.AddStateDelegate("dance", dancer, "Steps"));
+
+            delegator.RemoveAll();
+            Assert.True(delegator.Execute("rest", 5));
+            delegator.AddStateDelegate("dance", dancer, "Trip");
+            Assert.False(delegator.Execute("dance", 6));
+            Assert.Equal(1, delegator.DelegateCount);
         }
 
         [Fact]
@@ -118,6 +124,8 @@ namespace Drarevio.Tests
             Assert.NotNull(Move.Wave.GetDescriptor());
             Assert.Null(Move.Slide.GetDescriptor());
             Assert.Equal(2, Move.Wave.GetAllDescriptor().Count);
+            Assert.Equal("Move.5", ((Move)5).GetDescription());
+            Assert.Empty(((Move)5).GetAllDescriptor());
             Assert.Equal(Move.Wave, StringExtensions.ToEnum<Move>("Wave"));
             Assert.Throws<ArgumentException>(() => StringExtensions.ToEnum<Move>("wave"));
         }

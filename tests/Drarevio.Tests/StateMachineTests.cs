@@ -111,6 +111,7 @@ namespace Drarevio.Tests
 
             string log = Capture(() => Assert.False(machine.InputEvent(DanceEvents.Stop.Name())));
             Assert.Contains("No transition exist Stop in Dance", log);
+            Assert.False(new FiniteStateMachineObject(new List<FiniteStateObject>()).IsInitialized);
         }
 
         [Fact]
@@ -134,6 +135,9 @@ namespace Drarevio.Tests
             Assert.Equal(new[] { start }, idle.gameObject.GetComponentsInChildren<DanceTransition>());
 
             machine.Initialize();
+            machine.Deinitialize();
+            idle.ExternalTaskList = new List<IStateUpdate> { task, other };
+            machine.Initialize();
             machine.StartFSM();
             Frames(3);
             Assert.Equal("Idle", machine.CurentStateID);
@@ -143,7 +147,7 @@ namespace Drarevio.Tests
             Assert.False(machine.InputEvent("Stop"));
 
             Assert.True(machine.InputEvent("Start"));
-            Frames(4);
+            Assert.DoesNotContain("Exception", Capture(() => Frames(6)));
             Assert.Equal("Dance", machine.CurentStateID);
             Assert.False(idle.IsActive);
             Assert.True(dance.IsActive);

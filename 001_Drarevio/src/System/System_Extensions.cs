@@ -27,8 +27,9 @@ namespace System
 		public static string GetDescriptionOrNull<T>(this T value) where T : struct, IConvertible
 		{
 			// GetField returns null when value is not a named member (a combined flags value or an
-			// undefined number), and GetCustomAttribute then throws rather than returning null.
-			DescriptionAttribute attr = Attribute.GetCustomAttribute(typeof(T).GetField(value.ToString()), typeof(DescriptionAttribute), false) as DescriptionAttribute;
+			// undefined number); such a value has no description.
+			FieldInfo field = typeof(T).GetField(value.ToString());
+			DescriptionAttribute attr = field == null ? null : Attribute.GetCustomAttribute(field, typeof(DescriptionAttribute), false) as DescriptionAttribute;
 			if (attr != null)
 			{
 				return attr.Description;
@@ -39,8 +40,9 @@ namespace System
 		public static S GetCustomAttribute<T, S>(this T value) where T : struct, IConvertible where S : Attribute
 		{
 			// Only attributes declared directly on the enum field are searched; the first one
-			// assignable to S wins.
-			Attribute[] attrArray = Attribute.GetCustomAttributes(typeof(T).GetField(value.ToString()), typeof(Attribute), false);
+			// assignable to S wins. A value that is not a named member has none.
+			FieldInfo field = typeof(T).GetField(value.ToString());
+			Attribute[] attrArray = field == null ? new Attribute[0] : Attribute.GetCustomAttributes(field, typeof(Attribute), false);
 			foreach (var attr in attrArray)
 			{
 				if( attr is S )
@@ -51,15 +53,17 @@ namespace System
 
 		public static Descriptor GetDescriptor<EnumType>(this EnumType value) where EnumType : struct, IConvertible
 		{
-			Attribute[] attrArray = Attribute.GetCustomAttributes(typeof(EnumType).GetField(value.ToString()), typeof(Attribute), false);
+			FieldInfo field = typeof(EnumType).GetField(value.ToString());
+			Attribute[] attrArray = field == null ? new Attribute[0] : Attribute.GetCustomAttributes(field, typeof(Attribute), false);
 			return attrArray.FirstOrDefault(attribute => attribute is Descriptor) as Descriptor;
 		}
 
 		public static List<Descriptor> GetAllDescriptor<EnumType>(this EnumType value) where EnumType : struct, IConvertible
 		{
-			// Every attribute on the field is cast to Descriptor, so any other attribute present
-			// makes the cast throw InvalidCastException.
-			Attribute[] attrArray = Attribute.GetCustomAttributes(typeof(EnumType).GetField(value.ToString()), typeof(Attribute), true);
+			// Only Descriptor attributes are read, so other attributes on the field are skipped; a
+			// value that is not a named member has none.
+			FieldInfo field = typeof(EnumType).GetField(value.ToString());
+			Attribute[] attrArray = field == null ? new Attribute[0] : Attribute.GetCustomAttributes(field, typeof(Descriptor), true);
 			List<Descriptor> list = new List<Descriptor>(attrArray.Length);
 			foreach (var attr in attrArray)
 			{

@@ -97,8 +97,8 @@ namespace Drarevio.Library.Pattern
             if (ActionDelegates != null)
             {
                 ActionDelegates.Clear();
-                ActionDelegates = null;
             }
+            States.Clear();
         }
         
         public bool Execute( Int32 delegateIndex, ParameterType parameter )

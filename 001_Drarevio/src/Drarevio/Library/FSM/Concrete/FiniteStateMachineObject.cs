@@ -38,7 +38,7 @@ namespace Drarevio.Library.FSM.Concrete
 			}
 
 			// Runs after the loop so that the initial state marked by the first AddState is
-			// already recorded; a repeated Initialize is a no-op.
+			// already recorded; a repeated Initialize, or one on an empty list, is a no-op.
 			Initialize();
 		}
 

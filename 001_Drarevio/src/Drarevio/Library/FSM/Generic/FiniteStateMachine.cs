@@ -56,8 +56,9 @@ namespace Drarevio.Library.FSM.Generic
 
 		public virtual void Initialize(TypeState initialState)
 		{
-			// Once an initial state is set, later calls never replace it.
-			if( IsInitialized == true ) return;
+			// Once an initial state is set, later calls never replace it; with no state to start
+			// from, the machine stays uninitialized.
+			if( ( IsInitialized == true ) || ( initialState == null ) ) return;
 
 			AddState(initialState, true);
 		}

@@ -148,7 +148,6 @@ namespace Drarevio.Library.FSM.UnityBehaviour
         {
             ClearTransitionMap();
 
-            StateID = default(TypeStateID);
             IsActive = false;
             
             if ((ExternalTaskList != null) && (ExternalTaskList.Count > 0))
@@ -164,9 +163,7 @@ namespace Drarevio.Library.FSM.UnityBehaviour
                 ExternalTaskList.Clear();
             }
             ExternalTaskList = null;
-            // After this UpdateState throws until Initialize restores the delegate, since only +=
-            // onto null would follow.
-            _delegateExternalTasks = null;
+            _delegateExternalTasks = Void;
         }
 
         virtual public IEnumerator UpdateState()
