@@ -142,11 +142,13 @@ namespace Drarevio.Tests
         {
             TaskServer task = Factory.GetTaskServer();
             const string CHANGE = "{\"TaskChangeWrapper\":{\"taskList\":[{\"TaskWrapper\":{\"id\":9,\"objective\":\"DAN\",\"status\":\"PROGRESS\"}}],"
-                + "\"rewardList\":[{\"TaskRewardWrapper\":{\"task\":9,\"type\":\"S\",\"quantity\":100}}],\"timedOutTasks\":1,\"playerBalance\":" + BALANCE + "}}";
+                + "\"rewardList\":[{\"TaskRewardWrapper\":{\"task\":9,\"type\":\"S\",\"quantity\":100}},{\"TaskRewardWrapper\":{\"task\":8,\"type\":\"S\",\"quantity\":50}}],\"timedOutTasks\":1,\"playerBalance\":" + BALANCE + "}}";
             var check = Call<TaskEventArgs>(task, "/PlanetGroove/Player/Task/check", CHANGE, task.Check("s1"));
             Assert.Equal(TaskObjective.DANCE, check.taskChange.taskList[0].objective);
             Assert.Equal(TaskRewardType.STANDARD_CASH, check.taskChange.rewardList[0].type);
             Assert.Equal(1, check.taskChange.timedOutTasks);
+            Assert.Single(new HashSet<TaskDomain>(check.taskChange.taskList));
+            Assert.Equal(2, new HashSet<TaskRewardDomain>(check.taskChange.rewardList).Count);
 
             var saved = Call<TaskEventArgs>(task, "/PlanetGroove/Player/Task/saveprogress", CHANGE,
                 task.SaveProgress("s1", new List<TaskData> { new TaskData { taskLog = "l1", value = 3, status = TaskStatus.COMPLETED } }));

@@ -318,8 +318,8 @@ namespace Drarevio.PlanetGroove.Plugin.Api
             // Prepare the request
             string jsonDanceScore = null;
             string jsonChallenge = null;
-            // Serialization happens before any request is made. If the score cannot be converted,
-            // the catch logs the error and no request is sent.
+            // Serialization happens before any request is made. If the score or the challenge cannot
+            // be converted, the catch logs the error and no request is sent.
             try
             {
                 // A null return or an exception leaves jsonDanceScore empty, and the check below
@@ -339,6 +339,7 @@ namespace Drarevio.PlanetGroove.Plugin.Api
             catch (DomainException e)
             {
                 this.LogException(e, methodName, this.GetLogMessage(paramNames, "Conversion error with ", 0), session, danceScore, challenge);
+                jsonDanceScore = null;
             }
 
             // The guard stops a score with no content from being posted. In that case the

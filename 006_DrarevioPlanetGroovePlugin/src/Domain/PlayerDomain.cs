@@ -177,9 +177,9 @@ namespace Drarevio.PlanetGroove.Plugin.Domain
 		/// <returns>A 32-bit signed integer hash code.</returns>
 		public override Int32 GetHashCode()
 		{
-			// The hash uses only id, matching Equals.
+			// The hash uses only id, matching Equals; a null id contributes 0.
 			return this.GetType().Name.GetHashCode()
-				+ this.id.GetHashCode()
+				+ (this.id == null ? 0 : this.id.GetHashCode())
 				;
 		}
 		#endregion

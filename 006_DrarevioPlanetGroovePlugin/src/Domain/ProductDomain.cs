@@ -275,10 +275,11 @@ namespace Drarevio.PlanetGroove.Plugin.Domain
 		/// <returns>A 32-bit signed integer hash code.</returns>
 		public override Int32 GetHashCode()
 		{
-			// The hash sums the type and item hashes to match the two-field Equals.
+			// The hash sums the type and item hashes to match the two-field Equals; a null item
+			// contributes 0.
 			return this.GetType().Name.GetHashCode()
 				+ this.type.GetHashCode()
-				+ this.item.GetHashCode()
+				+ (this.item == null ? 0 : this.item.GetHashCode())
 				;
 		}
 		#endregion

@@ -201,10 +201,10 @@ namespace Drarevio.PlanetGroove.Plugin.Domain
 		/// <returns>A 32-bit signed integer hash code.</returns>
 		public override Int32 GetHashCode()
 		{
-			// Hash terms for id and log mirror Equals.
+			// Hash terms for id and log mirror Equals; a null log contributes 0.
 			return this.GetType().Name.GetHashCode()
 				+ this.id.GetHashCode()
-				+ this.log.GetHashCode()
+				+ (this.log == null ? 0 : this.log.GetHashCode())
 				;
 		}
 		#endregion

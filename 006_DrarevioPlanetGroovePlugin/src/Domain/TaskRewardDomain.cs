@@ -79,8 +79,7 @@ namespace Drarevio.PlanetGroove.Plugin.Domain
 		/// <returns>true if the specified System.Object is equal to the current System.Object; otherwise, false.</returns>
 		public override bool Equals(object obj)
 		{
-			// Rewards are identified by their index only. The task id is not compared, so index 0
-			// of one task equals index 0 of another.
+			// Rewards are identified by their task id plus their index within that task.
 			if (obj == null || !(obj is TaskRewardDomain))
 			{
 				return false;
@@ -93,8 +92,9 @@ namespace Drarevio.PlanetGroove.Plugin.Domain
 				return true;
 			}
 			
-			// Int16 comparison of the reward index.
-			return this.reward == instance.reward
+			// Int64 comparison of the task id and Int16 comparison of the reward index.
+			return this.task == instance.task
+				&& this.reward == instance.reward
 				;
 		}
 		
@@ -104,8 +104,9 @@ namespace Drarevio.PlanetGroove.Plugin.Domain
 		/// <returns>A 32-bit signed integer hash code.</returns>
 		public override Int32 GetHashCode()
 		{
-			// The hash uses only the reward index, consistent with Equals.
+			// The hash uses the task id and the reward index, consistent with Equals.
 			return this.GetType().Name.GetHashCode()
+				+ this.task.GetHashCode()
 				+ this.reward.GetHashCode()
 				;
 		}
