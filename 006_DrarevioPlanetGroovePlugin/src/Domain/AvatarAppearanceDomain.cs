@@ -42,7 +42,7 @@ namespace Drarevio.PlanetGroove.Plugin.Domain
 		{
 			return(GetType().Name.GetHashCode()
 			  + bodyPart.GetHashCode()
-			  + (asset == null ? 0 : asset.GetHashCode())
+			  + GetHashCode(asset)
 			);
 		}
 	}

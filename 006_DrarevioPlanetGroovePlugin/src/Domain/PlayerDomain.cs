@@ -179,7 +179,7 @@ namespace Drarevio.PlanetGroove.Plugin.Domain
 		{
 			// The hash uses only id, matching Equals; a null id contributes 0.
 			return this.GetType().Name.GetHashCode()
-				+ (this.id == null ? 0 : this.id.GetHashCode())
+				+ base.GetHashCode(this.id)
 				;
 		}
 		#endregion

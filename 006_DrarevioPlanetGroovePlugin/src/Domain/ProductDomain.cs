@@ -279,7 +279,7 @@ namespace Drarevio.PlanetGroove.Plugin.Domain
 			// contributes 0.
 			return this.GetType().Name.GetHashCode()
 				+ this.type.GetHashCode()
-				+ (this.item == null ? 0 : this.item.GetHashCode())
+				+ base.GetHashCode(this.item)
 				;
 		}
 		#endregion

@@ -204,7 +204,7 @@ namespace Drarevio.PlanetGroove.Plugin.Domain
 			// Hash terms for id and log mirror Equals; a null log contributes 0.
 			return this.GetType().Name.GetHashCode()
 				+ this.id.GetHashCode()
-				+ (this.log == null ? 0 : this.log.GetHashCode())
+				+ base.GetHashCode(this.log)
 				;
 		}
 		#endregion
