@@ -1,5 +1,3 @@
-using UnityEngine;
-
 /// <summary>
 /// Wraps a string so that ToString returns it unchanged. A null parameter gives a null ToString.
 /// </summary>

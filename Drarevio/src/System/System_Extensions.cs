@@ -67,7 +67,7 @@ namespace System
 			List<Descriptor> list = new List<Descriptor>(attrArray.Length);
 			foreach (var attr in attrArray)
 			{
-				list.Add((Descriptor)(object)attr);
+				list.Add((Descriptor)attr);
 			}
 			return list;
 		}

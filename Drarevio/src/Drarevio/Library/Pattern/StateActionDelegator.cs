@@ -1,10 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using System.Linq;
 using System.Reflection;
-
-using Drarevio.Library.Debug;
 
 namespace Drarevio.Library.Pattern
 {

@@ -81,7 +81,7 @@ namespace Drarevio.Library.FSM.Generic
 
 		public bool HasTransition(TypeTransitionEventID eventID)
 		{
-			return TransitionMap.ContainsKey(eventID)? true : false;
+			return TransitionMap.ContainsKey(eventID);
 		}
 
 		/// <summary>

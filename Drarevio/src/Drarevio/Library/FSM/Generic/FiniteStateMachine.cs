@@ -86,11 +86,11 @@ namespace Drarevio.Library.FSM.Generic
 
             if ((StateMap != null) && ( StateMap.Count > 0 ))
             {
-                IEnumerator iter = StateMap.Values.GetEnumerator();
+                IEnumerator<TypeState> iter = StateMap.Values.GetEnumerator();
                 if (iter != null)
                 {
                     if (iter.MoveNext())
-                        initState = (TypeState)iter.Current;
+                        initState = iter.Current;
                 }
             }
 
@@ -268,7 +268,7 @@ namespace Drarevio.Library.FSM.Generic
 				return false;
 			}
 
-            // Determans
+            // Determine the next state
             TypeStateID nextStateID;
             // A failed lookup also clears a previously triggered flag, which can cancel a pending
             // transition.

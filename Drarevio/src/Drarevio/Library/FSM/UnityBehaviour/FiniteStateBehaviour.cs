@@ -48,10 +48,10 @@ namespace Drarevio.Library.FSM.UnityBehaviour
 
         protected void BuildTransitionMapFromPublicList()
         {
-            foreach (TypeTransitionEvent event_transition in TransitionList)
+            foreach (TypeTransitionEvent transitionEvent in TransitionList)
             {
                 // Throws if TransitionList is null; duplicates by event keep the first.
-                AddTransition(event_transition.TransitionEventID, event_transition.NextStateID);
+                AddTransition(transitionEvent.TransitionEventID, transitionEvent.NextStateID);
             }
         }
 
@@ -81,7 +81,7 @@ namespace Drarevio.Library.FSM.UnityBehaviour
 
         public bool HasTransition(TypeTransitionEventID eventID)
         {
-            return _transitionMap.ContainsKey(eventID) ? true : false;
+            return _transitionMap.ContainsKey(eventID);
         }
 
         public bool HasTransition(TypeTransitionEventID eventID, out TypeStateID nextStateID)

@@ -1,7 +1,6 @@
 using System.Collections;
 using System.Diagnostics;
 using System.Collections.Generic;
-using Drarevio.Library.Debug;
 using UnityEngine;
 
 namespace Drarevio.Library.FSM.UnityBehaviour
@@ -164,7 +163,7 @@ namespace Drarevio.Library.FSM.UnityBehaviour
                 return isTransitionTriggered;
             }
 
-            // Determans
+            // Determine the next state
             TypeStateID nextStateID;
             // A failed lookup resets the triggered flag, possibly cancelling a pending transition.
             this.HasTransitionTriggered = CurrentState.HasTransition(eventID, out nextStateID);
