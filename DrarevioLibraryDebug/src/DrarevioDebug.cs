@@ -1,6 +1,5 @@
 using System.Diagnostics;
 using System.Text;
-using UnityEngine;
 using UnityEngine.Assertions;
 
 namespace Drarevio.Library.Debug {
