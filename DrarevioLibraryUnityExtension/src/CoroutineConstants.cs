@@ -18,4 +18,4 @@ namespace Drarevio.Library.UnityExtension
         /// </summary>
         public static readonly WaitForFixedUpdate WaitFixedUpdate = new WaitForFixedUpdate();
     } //> CoroutineConstants
-} //> namespace Drarevio
+} //> namespace Drarevio.Library.UnityExtension

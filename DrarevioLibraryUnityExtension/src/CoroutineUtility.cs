@@ -1,6 +1,4 @@
-using System;
 using System.Collections;
-using System.Collections.Generic;
 using UnityEngine;
 
 namespace Drarevio.Library.UnityExtension
@@ -108,4 +106,4 @@ namespace Drarevio.Library.UnityExtension
         public delegate void CompleteCallback();
         #endregion [协程完毕]
     } //> CoroutineOperation
-} //> namespace Drarevio
+} //> namespace Drarevio.Library.UnityExtension
