@@ -1,4 +1,3 @@
-using System;
 using Drarevio.Domain.Common;
 
 namespace Drarevio.PlanetGroove.Common.Constant

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Reflection;
 using System.Text;
 
 namespace Drarevio.PlanetGroove.Common.Data
@@ -51,7 +50,7 @@ namespace Drarevio.PlanetGroove.Common.Data
             Type dataType = GetType();
             var propertyDataArray = dataType.GetProperties();
 
-            var builder = new StringBuilder(GetType().Name);
+            var builder = new StringBuilder(dataType.Name);
 
             // START STRING
             builder.Append('{');

@@ -119,7 +119,7 @@ namespace Drarevio.PlanetGroove.Common.Domain
         public override string ToString()
         {
             Type entityType = GetType();
-            PropertyInfo[] thePropertyArray = entityType.GetProperties();
+            PropertyInfo[] propertyArray = entityType.GetProperties();
 
             // Starts from object.ToString, which is the full type name including its namespace,
             // unlike ServerData which uses the short name.
@@ -127,14 +127,14 @@ namespace Drarevio.PlanetGroove.Common.Domain
 
             // START STRING
             builder.Append('{');
-            for(int index = 0; index < thePropertyArray.Length; index++)
+            for(int index = 0; index < propertyArray.Length; index++)
             {
                 // Attribute Name
-                builder.Append(thePropertyArray[index].Name);
+                builder.Append(propertyArray[index].Name);
                 builder.Append('=');
                 // Attribute Value
-                builder.Append(thePropertyArray[index].GetValue(this, null));
-                if(index < thePropertyArray.Length - 1)
+                builder.Append(propertyArray[index].GetValue(this, null));
+                if(index < propertyArray.Length - 1)
                 {
                     builder.Append(',');
                 }
