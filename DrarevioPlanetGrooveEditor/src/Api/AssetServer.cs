@@ -1,7 +1,6 @@
 using System.Collections;
 using Drarevio.Domain.Common;
 using Drarevio.Domain.Mapper;
-using Drarevio.PlanetGroove.Common;
 using Drarevio.PlanetGroove.Common.Constant;
 using Drarevio.PlanetGroove.Editor.Common;
 using Drarevio.PlanetGroove.Editor.Constant;

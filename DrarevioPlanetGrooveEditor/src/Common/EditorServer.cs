@@ -60,7 +60,7 @@ namespace Drarevio.PlanetGroove.Editor.Common {
 			IList<EditorServerMessage> messageList =
 				DomainMapper.ParseList<EditorServerMessage>(
 					message,
-					"{\"MessageWrapper\":",
+					HEADER_MESSAGE,
 					HEADER_NESTED_MESSAGE
 				);
 

@@ -1,4 +1,3 @@
-using Drarevio.Domain.Common;
 using Drarevio.PlanetGroove.Common.Domain;
 
 namespace Drarevio.PlanetGroove.Editor.Domain {

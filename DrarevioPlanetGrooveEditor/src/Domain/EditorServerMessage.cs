@@ -1,5 +1,3 @@
-using Drarevio.Domain.Common;
-using Drarevio.Domain.Mapper;
 using Drarevio.PlanetGroove.Common.Domain;
 using Drarevio.PlanetGroove.Editor.Constant;
 

@@ -1,7 +1,6 @@
 using System;
 
 using Drarevio.PlanetGroove.Common.Constant;
-using Drarevio.PlanetGroove.Editor.Constant;
 using Drarevio.PlanetGroove.Editor.Domain;
 
 namespace Drarevio.PlanetGroove.Editor.Event {

@@ -1,7 +1,5 @@
 using System.Collections.Generic;
 
-using Drarevio.PlanetGroove.Common.Domain;
-using Drarevio.PlanetGroove.Editor.Constant;
 using Drarevio.PlanetGroove.Editor.Domain;
 
 namespace Drarevio.PlanetGroove.Editor.Event {
