@@ -1,5 +1,3 @@
-using Drarevio.Domain.Common;
-
 namespace Drarevio.PlanetGroove.Common.Constant
 {
     /* ------------------------------------------------------------
