@@ -228,7 +228,7 @@ namespace Drarevio.PlanetGroove.Plugin.Api
                 try
                 {
                     // Get the object from the response data
-                    LeaderboardDomain result = DomainMapper.ParseObject<LeaderboardDomain>(data, "{\"LeaderboardWrapper\":", null);
+                    LeaderboardDomain result = DomainMapper.ParseObject<LeaderboardDomain>(data, LeaderboardDomain.HEADER_WRAPPER, null);
 
                     // Inform of the successful response with the obtained value
                     this.OnServerEvent(new DanceEventArgs(result));
@@ -283,7 +283,7 @@ namespace Drarevio.PlanetGroove.Plugin.Api
                 try
                 {
                     // Get the object from the response data
-                    PlayerBalanceDomain result = DomainMapper.ParseObject<PlayerBalanceDomain>(data, "{\"PlayerBalanceWrapper\":", null);
+                    PlayerBalanceDomain result = DomainMapper.ParseObject<PlayerBalanceDomain>(data, PlayerBalanceDomain.HEADER_WRAPPER, null);
 
                     // Inform of the successful response with the obtained value
                     this.OnServerEvent(new DanceEventArgs(result));

@@ -1,9 +1,7 @@
-using Drarevio.Domain.Common;
 using Drarevio.Domain.Mapper;
 using Drarevio.PlanetGroove.Plugin.Domain;
 using Drarevio.PlanetGroove.Plugin.Event;
 using Drarevio.PlanetGroove.Plugin.Common;
-using Drarevio.PlanetGroove.Common.Constant;
 using System.Collections.Generic;
 using System.Collections;
 using UnityEngine;

@@ -2,7 +2,6 @@ using Drarevio.Domain.Mapper;
 using Drarevio.PlanetGroove.Plugin.Data;
 using Drarevio.PlanetGroove.Plugin.Domain;
 using Drarevio.PlanetGroove.Plugin.Event;
-using Drarevio.PlanetGroove.Common.Constant;
 using Drarevio.PlanetGroove.Plugin.Common;
 using System.Collections.Generic;
 using System.Collections;

@@ -140,7 +140,7 @@ namespace Drarevio.PlanetGroove.Plugin.Api
           if (ExtractResponseData(www, out data)) {
             try {
               // Map JSON document
-              PlayerBalanceDomain domainValue = DomainMapper.ParseObject<PlayerBalanceDomain>(data, "{\"PlayerBalanceWrapper\":", null);
+              PlayerBalanceDomain domainValue = DomainMapper.ParseObject<PlayerBalanceDomain>(data, PlayerBalanceDomain.HEADER_WRAPPER, null);
               // Notify event and dispatch domain value
               OnServerEvent(new MusicTrackEventArgs(musicTrack, domainValue));
             } catch (DomainException exception) {

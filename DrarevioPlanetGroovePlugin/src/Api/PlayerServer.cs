@@ -11,7 +11,6 @@ namespace Drarevio.PlanetGroove.Plugin.Api
     using Drarevio.PlanetGroove.Plugin.Domain;
     using Drarevio.PlanetGroove.Plugin.Event;
     using UnityEngine;
-    using U = UnityEngine;
 
     /// <summary>
     /// This script sends player associated requests to the dispatcher.
@@ -281,7 +280,7 @@ namespace Drarevio.PlanetGroove.Plugin.Api
 				    // player replies.
 				    PlayerBalanceDomain returnValue = 
                         DomainMapper.ParseObject<PlayerBalanceDomain>(json, 
-                            "{\"PlayerBalanceWrapper\":");
+                            PlayerBalanceDomain.HEADER_WRAPPER);
 				    OnServerEvent(new PlayerEventArgs(returnValue));	   				
 			    }
 			    catch (DomainException exception)

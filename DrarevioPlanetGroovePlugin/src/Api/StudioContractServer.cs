@@ -154,7 +154,7 @@ namespace Drarevio.PlanetGroove.Plugin.Api
 					try {
 						PlayerBalanceDomain parsedResponse =
 							DomainMapper.ParseObject<PlayerBalanceDomain>
-								(response, "{\"PlayerBalanceWrapper\":");
+								(response, PlayerBalanceDomain.HEADER_WRAPPER);
 						// Origin and staff are echoed into the event because the balance reply
 						// itself does not identify which staff was paid.
 						OnServerEvent(new StudioContractEventArgs(origin, staff, parsedResponse));

@@ -58,7 +58,7 @@ namespace Drarevio.PlanetGroove.Plugin.Api
                     // The wrapper prefix must match the root key the mapper expects for this
                     // reply; a different key makes the parse throw DomainException, which is
                     // logged below.
-                    IList<StudioItemDomain> itemList = DomainMapper.ParseList<StudioItemDomain>(responseData, "{\"StudioItemWrapper\":");
+                    IList<StudioItemDomain> itemList = DomainMapper.ParseList<StudioItemDomain>(responseData, StudioItemDomain.HEADER_WRAPPER);
                     OnServerEvent(new StudioItemEventArgs(itemList));
                 }
                 catch (DomainException de)
@@ -259,7 +259,7 @@ namespace Drarevio.PlanetGroove.Plugin.Api
                 {
                     try
                     {
-                        PlayerBalanceDomain balance = DomainMapper.ParseObject<PlayerBalanceDomain>(responseData, "{\"PlayerBalanceWrapper\":");
+                        PlayerBalanceDomain balance = DomainMapper.ParseObject<PlayerBalanceDomain>(responseData, PlayerBalanceDomain.HEADER_WRAPPER);
                         // A reply that parses to null still counts as success and is reported as
                         // the plain SAVE_ACTIVE_USAGE action instead of a balance update.
                         if (balance != null)

@@ -232,7 +232,7 @@ namespace Drarevio.PlanetGroove.Plugin.Api {
 
 			if( ExtractResponseData(www, out data) ) {
 				try {
-					PlayerBalanceDomain playerBalanceDomain = DomainMapper.ParseObject<PlayerBalanceDomain>(data, "{\"PlayerBalanceWrapper\":", null);
+					PlayerBalanceDomain playerBalanceDomain = DomainMapper.ParseObject<PlayerBalanceDomain>(data, PlayerBalanceDomain.HEADER_WRAPPER, null);
 					// The studio id is passed along because the balance reply does not identify
 					// which studio was unlocked.
 					OnServerEvent(new StudioEventArgs(studio, playerBalanceDomain));

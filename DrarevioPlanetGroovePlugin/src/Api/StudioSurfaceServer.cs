@@ -120,7 +120,7 @@ namespace Drarevio.PlanetGroove.Plugin.Api
 				// Parse the response
 				try {
 					PlayerBalanceDomain parsedResponse =
-						DomainMapper.ParseObject<PlayerBalanceDomain>(response, "{\"PlayerBalanceWrapper\":");
+						DomainMapper.ParseObject<PlayerBalanceDomain>(response, PlayerBalanceDomain.HEADER_WRAPPER);
 					// The unlocked surface id is passed along with the new balance, since the
 					// reply holds only the balance.
 					OnServerEvent(new StudioSurfaceEventArgs(surface, parsedResponse));

@@ -56,13 +56,13 @@ namespace Drarevio.PlanetGroove.Plugin.Common {
 		#endregion log constant
 
 		#region header constant
-		private const string HEADER_COUNTRY = "{\"CountryWrapper\":";
+		private const string HEADER_COUNTRY = CountryDomain.HEADER_WRAPPER;
 		private const string HEADER_SKIN_COLOR = "{\"SkinColorWrapper\":";
 		private const string HEADER_AVATAR_APPEARANCE = "{\"AvatarAppearanceWrapper\":";
 		private const string HEADER_APPEARANCE = "{\"AppearanceWrapper\":";
-		private const string HEADER_PLAYER_BALANCE = "{\"PlayerBalanceWrapper\":";
+		private const string HEADER_PLAYER_BALANCE = PlayerBalanceDomain.HEADER_WRAPPER;
 		private const string HEADER_STUDIO = "{\"StudioWrapper\":";
-		private const string HEADER_STUDIO_ITEM = "{\"StudioItemWrapper\":";
+		private const string HEADER_STUDIO_ITEM = StudioItemDomain.HEADER_WRAPPER;
 		private const string HEADER_STUDIO_CONTRACT = "{\"StudioContractWrapper\":";
 		private const string HEADER_FAME_SCORE = "{\"FameScoreWrapper\":";
 		private const string HEADER_TOKEN = "{\"TokenWrapper\":";

@@ -1,4 +1,3 @@
-using Drarevio.PlanetGroove.Common.Constant;
 using Drarevio.PlanetGroove.Common.Data;
 
 namespace Drarevio.PlanetGroove.Plugin.Data

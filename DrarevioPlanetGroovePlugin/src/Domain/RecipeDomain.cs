@@ -1,5 +1,4 @@
 using System;
-using Drarevio.PlanetGroove.Common.Constant;
 using Drarevio.PlanetGroove.Common.Domain;
 
 namespace Drarevio.PlanetGroove.Plugin.Domain
