@@ -41,11 +41,11 @@ namespace Drarevio.PlanetGroove.Plugin.Api
                 session);
 
             // Prepare the request
-            WWWForm www = new WWWForm();
-            www.AddField("session", session);
+            WWWForm form = new WWWForm();
+            form.AddField("session", session);
             // A failed request or a parse error raises no event. A listener that waits for the
             // stage list will not be woken in that case.
-            WWW request = this.CreateRequest("liststage", www);
+            WWW request = this.CreateRequest("liststage", form);
 
             // Make the request
             float timerBefore = Time.realtimeSinceStartup;
@@ -96,12 +96,12 @@ namespace Drarevio.PlanetGroove.Plugin.Api
                 session, musicTrack);
 
             // Prepare the request
-            WWWForm www = new WWWForm();
-            www.AddField("session", session);
+            WWWForm form = new WWWForm();
+            form.AddField("session", session);
             // The track identifier is sent as its decimal text, because the form field here takes
             // a string.
-            www.AddField("musicTrack", musicTrack.ToString());
-            WWW request = this.CreateRequest("listmusictrackanimation", www);
+            form.AddField("musicTrack", musicTrack.ToString());
+            WWW request = this.CreateRequest("listmusictrackanimation", form);
 
             // Make the request
             float timerBefore = Time.realtimeSinceStartup;
@@ -153,13 +153,13 @@ namespace Drarevio.PlanetGroove.Plugin.Api
                 session, musicTrack, mode);
 
             // Prepare the request
-            WWWForm www = new WWWForm();
-            www.AddField("session", session);
-            www.AddField("musicTrack", musicTrack.ToString());
+            WWWForm form = new WWWForm();
+            form.AddField("session", session);
+            form.AddField("musicTrack", musicTrack.ToString());
             // The mode is sent by its enum name, for example a member named Easy goes as "Easy".
             // Renaming a BeatMode member therefore changes the value the server receives.
-            www.AddField("mode", mode.ToString());
-            WWW request = this.CreateRequest("listmusictrackbeat", www);
+            form.AddField("mode", mode.ToString());
+            WWW request = this.CreateRequest("listmusictrackbeat", form);
 
             // Make the request
             float timerBefore = Time.realtimeSinceStartup;
@@ -209,9 +209,9 @@ namespace Drarevio.PlanetGroove.Plugin.Api
                 session);
 
             // Prepare the request
-            WWWForm www = new WWWForm();
-            www.AddField("session", session);
-            WWW request = this.CreateRequest("getworldscore", www);
+            WWWForm form = new WWWForm();
+            form.AddField("session", session);
+            WWW request = this.CreateRequest("getworldscore", form);
 
             // Make the request
             float timerBefore = Time.realtimeSinceStartup;
@@ -262,11 +262,11 @@ namespace Drarevio.PlanetGroove.Plugin.Api
                 session, danceStage);
 
             // Prepare the request
-            WWWForm www = new WWWForm();
-            www.AddField("session", session);
+            WWWForm form = new WWWForm();
+            form.AddField("session", session);
             // The stage is sent as a string here, while track identifiers elsewhere are longs.
-            www.AddField("danceStage", danceStage);
-            WWW request = this.CreateRequest("chargedancestagefee", www);
+            form.AddField("danceStage", danceStage);
+            WWW request = this.CreateRequest("chargedancestagefee", form);
 
             // Make the request
             float timerBefore = Time.realtimeSinceStartup;
@@ -346,15 +346,15 @@ namespace Drarevio.PlanetGroove.Plugin.Api
             // coroutine ends without any event.
             if (!string.IsNullOrEmpty(jsonDanceScore))
             {
-                WWWForm www = new WWWForm();
-                www.AddField("session", session);
-                www.AddField("scoreData", jsonDanceScore);
+                WWWForm form = new WWWForm();
+                form.AddField("session", session);
+                form.AddField("scoreData", jsonDanceScore);
                 // An empty challenge string is treated the same as no challenge.
                 if (!string.IsNullOrEmpty(jsonChallenge))
                 {
-                    www.AddField("challengeData", jsonChallenge);
+                    form.AddField("challengeData", jsonChallenge);
                 }
-                WWW request = this.CreateRequest("savedancescore", www);
+                WWW request = this.CreateRequest("savedancescore", form);
 
                 // Make the request
                 float timerBefore = Time.realtimeSinceStartup;

@@ -40,9 +40,9 @@ namespace Drarevio.PlanetGroove.Plugin.Api
                 session);
 
             // Prepare the request
-            WWWForm www = new WWWForm();
-            www.AddField("session", session);
-            WWW request = this.CreateRequest("list", www);
+            WWWForm form = new WWWForm();
+            form.AddField("session", session);
+            WWW request = this.CreateRequest("list", form);
 
             // Make the request
             float timerBefore = Time.realtimeSinceStartup;
@@ -101,12 +101,12 @@ namespace Drarevio.PlanetGroove.Plugin.Api
                 session, recipe);
 
             // Prepare the request
-            WWWForm www = new WWWForm();
-            www.AddField("session", session);
+            WWWForm form = new WWWForm();
+            form.AddField("session", session);
             // The recipe is sent as an int field. Claim sends the value as given and does not
             // check it.
-            www.AddField("recipe", recipe);
-            WWW request = this.CreateRequest("claim", www);
+            form.AddField("recipe", recipe);
+            WWW request = this.CreateRequest("claim", form);
 
             // Make the request
             float timerBefore = Time.realtimeSinceStartup;
